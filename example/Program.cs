@@ -50,15 +50,16 @@ static void Run(string[] w)
     }
 }
 
+static string Place(GameObject o) => $"{o.name} ({o.transform.position.x:0.00}, {o.transform.position.y:0.00})";
+
 static void Show()
 {
-    var position = Find("player").transform.position;
-    var row = Find("row").transform.position;
     var shown = Engine.objects.Where(o => o.activeInHierarchy).ToList();
     var sounds = Engine.objects.Select(o => o.GetComponent<AudioSource>()).Where(s => s?.lastClip != null)
         .Select(s => s.gameObject.name + " " + s.lastClip.name);
-    Console.WriteLine($"time scale {Time.timeScale:0.000} | player ({position.x:0.00}, {position.y:0.00}) sprite "
-        + Find("player").GetComponent<SpriteRenderer>().sprite.name + $" | row ({row.x:0.00}, {row.y:0.00}) | last sound: " + string.Join(", ", sounds));
+    Console.WriteLine($"time scale {Time.timeScale:0.000} | {Place(Find("player"))} sprite {Find("player").GetComponent<SpriteRenderer>().sprite.name}"
+        + $" | {Place(Find("row"))} | last sound: " + string.Join(", ", sounds));
+    Console.WriteLine("pickups: " + string.Join(", ", Find("death").GetComponent<death>().objelerr.Select(Place)));
     Console.WriteLine("texts: " + string.Join(" | ", shown.Select(o => o.GetComponent<Text>()?.text).Where(t => t != null)));
     Console.WriteLine("shown: " + string.Join(", ", shown.Where(o => o.GetComponent<Text>() == null).Select(o => o.name)));
 }
