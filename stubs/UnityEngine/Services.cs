@@ -10,9 +10,21 @@ namespace UnityEngine
     {
         public static string path = "PlayerPrefs.txt";
 
-        static Dictionary<string, float> Read() => File.Exists(path)
-            ? File.ReadAllLines(path).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => float.Parse(p[1], CultureInfo.InvariantCulture))
-            : new Dictionary<string, float>();
+        static string loadedPath;
+        static Dictionary<string, float> values;
+
+        // Read from the file once per path, then kept in memory; SetFloat writes the file on a change.
+        static Dictionary<string, float> Read()
+        {
+            if (loadedPath != path)
+            {
+                values = File.Exists(path)
+                    ? File.ReadAllLines(path).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => float.Parse(p[1], CultureInfo.InvariantCulture))
+                    : new Dictionary<string, float>();
+                loadedPath = path;
+            }
+            return values;
+        }
 
         public static float GetFloat(string key) => Read().GetValueOrDefault(key);
 
