@@ -72,42 +72,42 @@ public class engller : MonoBehaviour
             rbest.text = "BEST SCORE : " + (int)bestscore;
         }
 
-        // Exact float equality works because score only grows by whole steps of 1; each milestone
-        // fires on every frame the score stays at that value, replaying the sound.
-        if (score == 7)
+        // Exact float equality works because score only grows by whole steps of 1; a milestone
+        // fires once, while its background is not yet shown.
+        if (score == 7 && !bgler[0].activeSelf)
         {
             bgler[0].SetActive(true);
             GetComponent<AudioSource>().PlayOneShot(seslerr[0], 1f);
         }
-        if (score == 15)
+        if (score == 15 && !bgler[1].activeSelf)
         {
             bgler[0].SetActive(false);
             bgler[1].SetActive(true);
             GetComponent<AudioSource>().PlayOneShot(seslerr[1], 1f);
 
         }
-        if (score == 25)
+        if (score == 25 && !bgler[2].activeSelf)
         {
             bgler[1].SetActive(false);
             bgler[2].SetActive(true);
             GetComponent<AudioSource>().PlayOneShot(seslerr[2], 1f);
 
         }
-        if (score == 35)
+        if (score == 35 && !bgler[3].activeSelf)
         {
             bgler[2].SetActive(false);
             bgler[3].SetActive(true);
             GetComponent<AudioSource>().PlayOneShot(seslerr[3], 1f);
 
         }
-        if (score == 50)
+        if (score == 50 && !bgler[4].activeSelf)
         {
             bgler[3].SetActive(false);
             bgler[4].SetActive(true);
             GetComponent<AudioSource>().PlayOneShot(seslerr[4], 1f);
 
         }
-        if (score == 70)
+        if (score == 70 && !bgler[5].activeSelf)
         {
             bgler[4].SetActive(false);
             bgler[5].SetActive(true);

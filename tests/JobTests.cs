@@ -188,6 +188,10 @@ public class JobTests
             Assert.True(Shown("bg" + i));
             Assert.Equal("music" + i, Sound("row"));
             if (i > 0) Assert.False(Shown("bg" + (i - 1)));
+            // The score stays at the milestone: its music must not start again the next frame.
+            O("row").GetComponent<AudioSource>().lastClip = null;
+            Frames(1);
+            Assert.Null(Sound("row"));
         }
     }
 
