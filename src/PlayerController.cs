@@ -241,7 +241,7 @@ public class PlayerController : MonoBehaviour
         {
             // Kot hazards stop steering for 2 seconds and then set speed to 3, whatever the
             // inspector value was.
-            StartCoroutine(MyMethod2());
+            StartCoroutine(StopSteering());
             objeler[21].transform.position = new Vector2(UnityEngine.Random.Range(-2.5f, 2.5f), -5.64f);
             objeler[21].SetActive(false);
             GetComponent<AudioSource>().PlayOneShot(sesler[5], 0.7f);
@@ -249,7 +249,7 @@ public class PlayerController : MonoBehaviour
         }
         if (nesne.gameObject.tag == "kot2")
         {
-            StartCoroutine(MyMethod2());
+            StartCoroutine(StopSteering());
             objeler[22].transform.position = new Vector2(UnityEngine.Random.Range(-2.5f, 2.5f), -5.64f);
             objeler[22].SetActive(false);
             GetComponent<AudioSource>().PlayOneShot(sesler[5], 0.7f);
@@ -260,7 +260,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// Disables the circle collider for half a second, then re-enables it and plays a sound.
     /// </summary>
-    IEnumerator MyMethod()
+    IEnumerator GhostWindow()
     {
 
 
@@ -270,7 +270,7 @@ public class PlayerController : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(sesler[6], 1f);
 
     }
-    IEnumerator MyMethod2()
+    IEnumerator StopSteering()
     {
 
 
@@ -287,7 +287,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     public void hayaletmod()
     {
-        StartCoroutine(MyMethod());
+        StartCoroutine(GhostWindow());
         objeler[3].SetActive(false);
 
         
