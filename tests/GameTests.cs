@@ -7,10 +7,10 @@ using Xunit;
 // The engine stand-in keeps static state (time scale, input, the scene): one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/jobs.md, each on the example's scene, then the rules the jobs rest on.
-public class JobTests
+// One test for each thing the game does, on the example's scene, then the rules those rest on.
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
         Engine.quit = false;
